@@ -63,7 +63,7 @@ namespace Pulse
             }
             if(!gboTriggerExist)
             {
-                AddRuntimeMessage(GH_RuntimeMessageLevel.Blank, "Wait for Trigger");
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Wait for Trigger");
             }
 
             //Rhinoの一時DictionaryからGHコンポーネントに設定したstopValをチェックして、コンポーネントにセット

@@ -36,6 +36,15 @@ namespace Pulse.Tests
         }
 
         [Fact]
+        public void WarnsUntilTheFirstTrigger()
+        {
+            Tick();
+            Assert.Equal(new[] { "Warning: Wait for Trigger" }, component.RuntimeMessages);
+            Tick();
+            Assert.Empty(component.RuntimeMessages);
+        }
+
+        [Fact]
         public void RuntimeDataStopsHoldsAndResumesThePulse()
         {
             var key = "Pulse_" + component.InstanceGuid;
