@@ -6,7 +6,13 @@ namespace Pulse.Tests
 {
     public class PulseTests
     {
-        private readonly GH_Component component = Program.Load(out _);
+        private readonly GH_AssemblyInfo info;
+        private readonly GH_Component component;
+
+        public PulseTests()
+        {
+            component = Program.Load(out info);
+        }
 
         private object Tick()
         {
@@ -17,7 +23,6 @@ namespace Pulse.Tests
         [Fact]
         public void LoadsThePluginAndItsComponent()
         {
-            Program.Load(out var info);
             Assert.Equal("Pulse 8a8d0197-be88-4905-bd24-8fb6d4c18f54", info.Name + " " + info.Id);
             Assert.Equal("CyvaLor Control Pulse", $"{component.Category} {component.SubCategory} {component.Name}");
             Assert.Equal(new[] { "Pulse (Boolean)" }, component.Outputs);
