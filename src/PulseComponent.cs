@@ -72,9 +72,9 @@ namespace Pulse
 
             // A missing key or a non-bool value counts as not stopped, so only a stored bool can
             // halt the pulse.
-            if (gobjStop is bool myBool)
+            if (gobjStop is bool stopFlag)
             {
-                gboStop = myBool;
+                gboStop = stopFlag;
             }
             else
             {
