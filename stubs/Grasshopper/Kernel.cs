@@ -14,9 +14,7 @@ namespace Grasshopper.Kernel
     public enum GH_RuntimeMessageLevel
     {
         Blank = 0,
-        Warning = 10,
-        Error = 20,
-        Remark = 255
+        Warning = 10
     }
 
     public interface IGH_DataAccess
